@@ -139,7 +139,7 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
         public bool Contains(float px, float py) => px >= x && px < x + width && py >= y && py < y + height;
-        public override string ToString() => FormattableString.Invariant($"{x},{y},{width},{height}");
+        public override string ToString() => FormattableString.Invariant($"{x:0.#},{y:0.#},{width:0.#},{height:0.#}");
     }
 
     public struct Color
