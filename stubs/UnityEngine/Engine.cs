@@ -87,7 +87,7 @@ namespace UnityEngine
                 values.Clear();
                 if (File.Exists(file))
                     foreach (string[] p in File.ReadAllLines(file).Select(l => l.Split('\t')).Where(p => p.Length == 3))
-                        values[p[1]] = p[0] == "f" ? float.Parse(p[2], CultureInfo.InvariantCulture) : int.Parse(p[2], CultureInfo.InvariantCulture);
+                        values[p[1]] = p[0] == "f" ? (object)float.Parse(p[2], CultureInfo.InvariantCulture) : int.Parse(p[2], CultureInfo.InvariantCulture);
             }
         }
 
