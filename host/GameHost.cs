@@ -119,6 +119,7 @@ public class GameHost
     {
         string s = $"{g.name} at {g.transform.position} heading {g.transform.eulerAngles.y:0.#}";
         if (g.renderer?.sharedMaterial != null) s += " material=" + g.renderer.sharedMaterial.name;
+        if (g.GetComponent<Camera>() is Camera c) s += $" size={c.orthographicSize:0.##}";
         if (g.GetComponent<Light>() is Light l) s += $" shadows={l.shadows} anti-aliasing={QualitySettings.antiAliasing}";
         return s;
     }
