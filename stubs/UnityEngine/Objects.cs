@@ -59,9 +59,6 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target) =>
             ((target as GameObject) ?? ((Component)target).gameObject).kept = true;
-
-        public override bool Equals(object o) => ReferenceEquals(this, o);
-        public override int GetHashCode() => base.GetHashCode();
     }
 
     public sealed class GameObject : Object
