@@ -48,6 +48,36 @@ public class RuleTests
     }
 
     [Fact]
+    public void Each_tool_and_size_builds_its_own_model_and_charges_its_price_and_bricks()
+    {
+        using var p = new Player();
+        p.City();
+        mainGame game = p.Game;
+        game._dinheiro = 1000000;
+        game._tijolos = 10000;
+        p.On(Enumerable.Range(0, 12).Select(x => (x, 4)).ToArray());
+        string[] models =
+        {
+            "Casas/Casinha", "Casas/Casa", "Casas/Casona", "Lojas/LojaPequena", "Lojas/LojaMedia", "Lojas/LojaGrande",
+            "FabricasUsinas/FabricaPequena", "FabricasUsinas/FabricaNormal", "FabricasUsinas/FabricaGrande",
+            "FabricasUsinas/UsinaPequena", "FabricasUsinas/UsinaMedia", "FabricasUsinas/UsinaGrande",
+            "Ambiental/Arvores", "Ambiental/Lago", "Publicos/EscolaPequena", "Publicos/HospitalPequeno",
+            "Publicos/PoliciaPequena", "Publicos/EscolaGrande", "Publicos/HospitalGrande", "Publicos/PoliciaGrande",
+            "Fazendas/Farm", "Fazendas/Silo", "Fazendas/Barn",
+        };
+        int[] sizes = { 0, 3, 3, 3, 3, 2, 6, 3 };
+        int built = 0;
+        for (int tool = 1; tool <= 7; tool++)
+            for (int size = 0; size < sizes[tool]; size++, built++)
+            {
+                p.Tool(tool, size).On((built % 12, built < 12 ? 5 : 3));
+                Assert.Matches("^" + models[built] + @"\d?\(Clone\)", p.Model(built % 12, built < 12 ? 5 : 3));
+            }
+        Assert.Equal(1000000 - 120 - 579100, game._dinheiro);
+        Assert.Equal(10000 - 9060, game._tijolos);
+    }
+
+    [Fact]
     public void Atualizar_ruas_gives_each_path_the_piece_and_heading_of_its_neighbours()
     {
         using var p = new Player();
