@@ -53,7 +53,7 @@ namespace UnityEngine
         /// <summary>The material as it stands, without making a copy.</summary>
         public Material sharedMaterial => shared;
 
-        public Bounds bounds => new Bounds { center = transform.position, size = transform.localScale };
+        public Bounds bounds => new Bounds { size = transform.localScale };
 
         internal override Component Copy()
         {

@@ -36,7 +36,7 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button) => held[button];
         public static bool GetMouseButtonDown(int button) => down[button];
-        public static bool GetMouseButtonUp(int button) => up[button];
+        internal static bool GetMouseButtonUp(int button) => up[button];
         public static bool GetKey(KeyCode key) => keys.Contains(key);
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
 

@@ -11,7 +11,7 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         public static Vector3 one => new Vector3(1, 1, 1);
-        public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
+        internal float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -84,7 +84,7 @@ namespace UnityEngine
             return d < 0 ? d + 360f : d;
         }
 
-        public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
+        internal static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
@@ -114,7 +114,7 @@ namespace UnityEngine
         public static int CeilToInt(float f) => (int)Math.Ceiling(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
         public static int Max(int a, int b) => Math.Max(a, b);
-        public static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
+        internal static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
     }
 
     public static class Random
@@ -134,7 +134,7 @@ namespace UnityEngine
 
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
-        public bool Contains(float px, float py) => px >= x && px < x + width && py >= y && py < y + height;
+        internal bool Contains(float px, float py) => px >= x && px < x + width && py >= y && py < y + height;
         public override string ToString() => FormattableString.Invariant($"{x:0.#},{y:0.#},{width:0.#},{height:0.#}");
     }
 
@@ -144,7 +144,7 @@ namespace UnityEngine
 
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
-        public static Color white => new Color(1, 1, 1, 1);
+        internal static Color white => new Color(1, 1, 1, 1);
     }
 
     public struct Ray
@@ -162,6 +162,6 @@ namespace UnityEngine
 
     public struct Bounds
     {
-        public Vector3 center, size;
+        public Vector3 size;
     }
 }

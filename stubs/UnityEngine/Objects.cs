@@ -80,7 +80,7 @@ namespace UnityEngine
         public Transform transform => (Transform)components[0];
         public Renderer renderer => GetComponent<Renderer>();
         public bool activeSelf => active;
-        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
