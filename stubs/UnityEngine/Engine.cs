@@ -163,13 +163,15 @@ namespace UnityEngine
             time += Time.deltaTime;
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
                 b.gameObject.Wake();
-            foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
+            // Those made during Start start and update from the next frame on.
+            List<MonoBehaviour> running = Behaviours();
+            foreach (MonoBehaviour b in running.Where(b => !b.started))
                 if (Runs(b))
                 {
                     b.started = true;
                     Call(b, "Start");
                 }
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in running)
                 if (Runs(b))
                     Call(b, "Update");
             Resume(false);
