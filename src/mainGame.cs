@@ -255,11 +255,9 @@ public class mainGame : MonoBehaviour
                 }
 
                 // Tops the count up to the limit in one tick. Several residents may pick the same
-                // cell.
-                for (int i = qtdHabit; i < qtdRua; i++)
+                // cell. If every road cell is isolated, there is no cell to pick and none spawns.
+                for (int i = qtdHabit; i < qtdRua && posicoesDisponiveis.Count > 0; i++)
                 {
-                    // If every road cell is isolated, posicoesDisponiveis is empty, and Range(0,
-                    // 0) returns 0, which indexes an empty list.
                     int posicao = Random.Range(0, posicoesDisponiveis.Count);
                     int a = criarHabitante();
                     HabitanteScript_pool[a].recriar(posicoesDisponiveis[posicao].x, posicoesDisponiveis[posicao].y);

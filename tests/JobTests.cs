@@ -246,6 +246,14 @@ public class JobTests
     [Fact]
     public void Citizens_appear_on_ten_joined_paths_walk_them_and_fade_in_and_out()
     {
+        using (var lone = new Player())
+        {
+            lone.City().On(Enumerable.Range(0, 10).Select(i => (i % 5 * 2, i / 5 * 2 + 2)).ToArray());
+            string none = lone.Do("mouse 640 30\nwait 700\nobjects");
+            Assert.Equal(10, Regex.Matches(none, @"ruaDefault\(Clone\)").Count);
+            Assert.DoesNotContain("exception", none);
+            Assert.DoesNotContain("Habitante", none);
+        }
         using var p = new Player();
         p.City().On(Enumerable.Range(0, 10).Select(x => (x, 4)).ToArray());
         string spawned = p.Do("mouse 640 30\nwait 700\nobjects");
