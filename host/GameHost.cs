@@ -68,12 +68,12 @@ public class GameHost
                 Frames((int)Arg(2, 1), _ => Input.SetKey(key));
                 break;
             case "scroll":
-                Input.SetAxis("ScrollWheel", Arg(1));
+                Input.SetAxis("Mouse ScrollWheel", Arg(1));
                 Engine.Frame();
                 break;
             case "turn":
                 Input.SetMouseButton(1, true, false, false);
-                Input.SetAxis("MouseX", Arg(1));
+                Input.SetAxis("Mouse X", Arg(1));
                 Engine.Frame();
                 break;
             case "screen":

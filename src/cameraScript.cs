@@ -111,7 +111,7 @@ public class cameraScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		aux = Input.GetAxis("ScrollWheel");
+		aux = Input.GetAxis("Mouse ScrollWheel");
 		if(aux !=0){
 			zoom(aux);
 		}
@@ -128,7 +128,7 @@ public class cameraScript : MonoBehaviour {
 			moveCamera(1);
 		}
 		if(Input.GetMouseButton(1)){
-			mouseX = Input.GetAxis("MouseX");
+			mouseX = Input.GetAxis("Mouse X");
 			rotateCamera(mouseX);
 		}
 		_ray = camera.ScreenPointToRay(Input.mousePosition);
