@@ -988,9 +988,9 @@ public class Objeto
 
             {
 
-                // SUB_pequeno is 12, so Random.Range's exclusive upper bound gives a colour from 0
-                // to 11, matching COR_1 to COR_12.
-                cor = UnityEngine.Random.Range(0, SUB_pequeno);
+                // Random.Range's exclusive upper bound gives a colour from 0 to TOTAL_COR (11),
+                // matching COR_1 to COR_12.
+                cor = UnityEngine.Random.Range(0, TOTAL_COR + 1);
 
                 aplicarCor();
 
@@ -2675,7 +2675,7 @@ public class Objeto
 
         // variaveis locais
 
-        bool temAgua, temArvore;
+        bool temRua, temArvore;
 
         int somaFelicidade = 0;
 
@@ -2715,7 +2715,7 @@ public class Objeto
 
 
 
-        temAgua = temArvore = false;
+        temRua = temArvore = false;
 
 
 
@@ -2725,7 +2725,7 @@ public class Objeto
 
         {
 
-            temAgua = true;
+            temRua = true;
 
         }
 
@@ -2733,7 +2733,7 @@ public class Objeto
 
         {
 
-            temAgua = true;
+            temRua = true;
 
         }
 
@@ -2741,7 +2741,7 @@ public class Objeto
 
         {
 
-            temAgua = true;
+            temRua = true;
 
         }
 
@@ -2749,7 +2749,7 @@ public class Objeto
 
         {
 
-            temAgua = true;
+            temRua = true;
 
         }
 
@@ -2767,7 +2767,7 @@ public class Objeto
 
 
 
-        somaFelicidade += temAgua ? 1 : 0;
+        somaFelicidade += temRua ? 1 : 0;
 
         somaFelicidade += temArvore ? 1 : 0;
 
@@ -2803,7 +2803,7 @@ public class Objeto
 
         happy3 = servicoCheia;
 
-        happy4 = temAgua;
+        happy4 = temRua;
 
         happy5 = temArvore;
 
@@ -2879,27 +2879,25 @@ public class Objeto
 
         if (subTipo == SUB_pequeno) {
 
-            // The factory result is stored in valorRaio, the same field calcularValorUsina uses.
-            // valorTijolo is never written here.
-            valorRaio = 10;
+            valorTijolo = 10;
 
         }
 
         if (subTipo == SUB_normal) {
 
-            valorRaio = 20;
+            valorTijolo = 20;
 
         }
 
         if (subTipo == SUB_grande) {
 
-            valorRaio = 30;
+            valorTijolo = 30;
 
         }
 
 
 
-        return valorRaio;
+        return valorTijolo;
 
     }
 

@@ -56,12 +56,12 @@ public class SaveScript
     }
 
     //partindo do headers, salva na RAM
-    public void salvarGrana(int grana, int energy, int food, int jolos)
+    public void salvarGrana(int grana, int energy, int food, int tijolos)
     {
         _dinheiro = grana;
         _raio     = energy;
         _comida   = food;
-        _tijolo   = jolos;
+        _tijolo   = tijolos;
     }
 
     // adiciona uma entrada nas listas cada vez que uma máquina é salva

@@ -8,12 +8,12 @@ public class cameraScript : MonoBehaviour {
 	const float ZOOM_SPEED = 8f;
 	const float SIZE = 32f;
 	const float SELECT_STEP = 0.4f;
-	const int gridTextodSize = 11;
+	const int gridTextosSize = 11;
 	
 	float mouseX, mouseY;
 	public Transform pai;
 	public Transform selecionador_clone;
-	Transform select_null;
+	Transform selecionador;
 	
 	int selectX,selectY;
 	RaycastHit _hit;
@@ -53,7 +53,7 @@ public class cameraScript : MonoBehaviour {
 		tiposTextos = new string[]{"1","2"};
 		tiposPublicos = new string[]{"1","2","3","4","5","6"};
 		
-		gridDefinitivo = new GUIContent[gridTextodSize];
+		gridDefinitivo = new GUIContent[gridTextosSize];
 		gridDefinitivo[0] = new GUIContent(textRua, "Path");
 		gridDefinitivo[1] = new GUIContent(textCasa, "House");
 		gridDefinitivo[2] = new GUIContent(textLoja, "Shop");
@@ -97,8 +97,8 @@ public class cameraScript : MonoBehaviour {
 		
 		// One selector copy is made and then reused, hidden and shown instead of being created
 		// each frame.
-		select_null = (Transform)GameObject.Instantiate(selecionador_clone);
-		select_null.gameObject.SetActive(false);
+		selecionador = (Transform)GameObject.Instantiate(selecionador_clone);
+		selecionador.gameObject.SetActive(false);
 	}
 
 	// Use this for initialization
@@ -145,11 +145,11 @@ public class cameraScript : MonoBehaviour {
 						// so tiles must sit at whole-number positions that are valid indices into
 						// objetos; a negative or out-of-range coordinate throws.
 						vectorAux.y = _game.objetos[selectX,selectY].retornarAltura()+0.2f;
-						if(!select_null.gameObject.activeSelf){select_null.gameObject.SetActive(true);}
+						if(!selecionador.gameObject.activeSelf){selecionador.gameObject.SetActive(true);}
 						// The selector moves 40% of the remaining distance each frame, for example
 						// a 1.0 gap becomes 0.6, then 0.36, so it eases toward the hovered tile
 						// instead of jumping.
-						select_null.position = Vector3.Lerp(select_null.position,vectorAux,SELECT_STEP);
+						selecionador.position = Vector3.Lerp(selecionador.position,vectorAux,SELECT_STEP);
 						// Building is blocked while the size picker or a dialog is open, so the
 						// click that presses "ok" does not also place a building.
 						if(Input.GetMouseButtonDown(0) && !subSelecionando && !dialogboxShow){
@@ -268,7 +268,7 @@ public class cameraScript : MonoBehaviour {
 				}else{
 					// With the cursor over a GUI bar, the selector is hidden and every active
 					// pickup returns home so none stays stuck mid-drift.
-					if(select_null.gameObject.activeSelf){ select_null.gameObject.SetActive(false);}
+					if(selecionador.gameObject.activeSelf){ selecionador.gameObject.SetActive(false);}
 					foreach(Transform t in _game.Moneda_pool){
 							if(!t.gameObject.activeSelf){ continue;}
 							t.GetComponent<MonedaScript>().voltarPosOriginal();
@@ -287,7 +287,7 @@ public class cameraScript : MonoBehaviour {
 						}
 				}
 			}else{
-				if(select_null.gameObject.activeSelf){ select_null.gameObject.SetActive(false);}
+				if(selecionador.gameObject.activeSelf){ selecionador.gameObject.SetActive(false);}
 				foreach(Transform t in _game.Moneda_pool){
 							if(!t.gameObject.activeSelf){ continue;}
 							t.GetComponent<MonedaScript>().voltarPosOriginal();
@@ -308,7 +308,7 @@ public class cameraScript : MonoBehaviour {
 		}else{
 			// With nothing under the cursor within 100 units, the same reset applies as over the
 			// GUI bars.
-			if(select_null.gameObject.activeSelf){ select_null.gameObject.SetActive(false);}
+			if(selecionador.gameObject.activeSelf){ selecionador.gameObject.SetActive(false);}
 			foreach(Transform t in _game.Moneda_pool){
 							if(!t.gameObject.activeSelf){ continue;}
 							t.GetComponent<MonedaScript>().voltarPosOriginal();
@@ -478,7 +478,7 @@ public class cameraScript : MonoBehaviour {
 		if(!subSelecionando){
 			// The grid is centred by offsetting 11*30 = 330 pixels left of mid-screen, which is
 			// half its 660-pixel width.
-			selecionado = GUI.SelectionGrid(new Rect(Screen.width/2-gridTextodSize*30,0,660,60),selecionado,gridDefinitivo,gridTextodSize);
+			selecionado = GUI.SelectionGrid(new Rect(Screen.width/2-gridTextosSize*30,0,660,60),selecionado,gridDefinitivo,gridTextosSize);
 			// While a dialog is open, any click on the top grid is undone by restoring the
 			// previous choice.
 			if(dialogboxShow){

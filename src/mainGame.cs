@@ -422,56 +422,56 @@ public class mainGame : MonoBehaviour
                 {
                     // Each cell packs its type-specific state into one int, one float and one
                     // bool. carregarGame must unpack them with the same per-type mapping.
-                    int tmp1; bool tmp2; float tmp3;
+                    int estoque; bool acionado; float cont;
 
                     if ((objetos[x, y].tipo == Objeto.TIPO_CASINHA ||
                         objetos[x, y].tipo == Objeto.TIPO_CASA ||
                         objetos[x, y].tipo == Objeto.TIPO_CASONA))
                     {
-                        tmp1 = objetos[x, y].retornarFelicidadeInt();
-                        tmp2 = objetos[x, y].moedaAcionada;
-                        tmp3 = objetos[x, y].contMoneda;
+                        estoque = objetos[x, y].retornarFelicidadeInt();
+                        acionado = objetos[x, y].moedaAcionada;
+                        cont = objetos[x, y].contMoneda;
                     }
                     else if (objetos[x, y].tipo == Objeto.TIPO_LOJA)
                     {
-                        tmp1 = objetos[x, y].estoqueComida;
-                        tmp2 = false;
-                        tmp3 = 0f;
+                        estoque = objetos[x, y].estoqueComida;
+                        acionado = false;
+                        cont = 0f;
                     }
                     else if (objetos[x, y].tipo == Objeto.TIPO_PUBLICO_PEQUENO ||
                         objetos[x, y].tipo == Objeto.TIPO_PUBLICO_GRANDE)
                     {
-                        tmp1 = objetos[x, y].estoquePublic;
-                        tmp2 = false;
-                        tmp3 = 0f;
+                        estoque = objetos[x, y].estoquePublic;
+                        acionado = false;
+                        cont = 0f;
                     }
                     else if (objetos[x, y].tipo == Objeto.TIPO_USINA)
                     {
-                        tmp1 = 0;
-                        tmp2 = objetos[x, y].raioAcionada;
-                        tmp3 = objetos[x, y].contRaio;
+                        estoque = 0;
+                        acionado = objetos[x, y].raioAcionada;
+                        cont = objetos[x, y].contRaio;
                     }
                     else if (objetos[x, y].tipo == Objeto.TIPO_FABRICA)
                     {
-                        tmp1 = 0;
-                        tmp2 = objetos[x, y].tijoloAcionada;
-                        tmp3 = objetos[x, y].contTijolo;
+                        estoque = 0;
+                        acionado = objetos[x, y].tijoloAcionada;
+                        cont = objetos[x, y].contTijolo;
                     }
                     else if (objetos[x, y].tipo == Objeto.TIPO_FARM)
                     {
-                        tmp1 = 0;
-                        tmp2 = objetos[x, y].comidaAcionada;
-                        tmp3 = objetos[x, y].contComida;
+                        estoque = 0;
+                        acionado = objetos[x, y].comidaAcionada;
+                        cont = objetos[x, y].contComida;
                     }
                     else
                     {
-                        tmp1 = 0; tmp2 = false; tmp3 = 0f;
+                        estoque = 0; acionado = false; cont = 0f;
                     }
 
                     _data.salvarObjeto(objetos[x, y]._x, objetos[x, y]._y,
                         objetos[x, y].tipo, objetos[x, y].subTipo,
                         objetos[x, y].rotacao, objetos[x, y].cor,
-                        tmp1, tmp3, tmp2);
+                        estoque, cont, acionado);
                     
                 }
             }
