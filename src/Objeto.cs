@@ -456,7 +456,7 @@ public class Objeto
 
             rotacao = ROT_0;
 
-            objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+            objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
             // Roads are put in MAPA_RUAS here. This is what lets later buildings beside them pass
             // the road-contact test and join indexarRuas.
@@ -734,23 +734,23 @@ public class Objeto
 
                 if (subTipo == SUB_casa1)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa2)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA2, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA2, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa3)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA3, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA3, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa4)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA4, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA4, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa5)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA5, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA5, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -764,23 +764,23 @@ public class Objeto
 
                 if (subTipo == SUB_casa1)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa2)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA2, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA2, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa3)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA3, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA3, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa4)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA4, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA4, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa5)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA5, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA5, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -794,23 +794,23 @@ public class Objeto
 
                 if (subTipo == SUB_casa1)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa2)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA2, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA2, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa3)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA3, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA3, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa4)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA4, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA4, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_casa5)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA5, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA5, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -824,15 +824,15 @@ public class Objeto
 
                 if (subTipo == SUB_pequeno)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_normal)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_MEDIA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_MEDIA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_grande)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -846,15 +846,15 @@ public class Objeto
 
                 if (subTipo == SUB_pequeno)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_normal)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_MEDIA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_MEDIA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_grande)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -868,15 +868,15 @@ public class Objeto
 
                 if (subTipo == SUB_pequeno)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_normal)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_MEDIA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_MEDIA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_grande)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -890,19 +890,19 @@ public class Objeto
 
                 if (subTipo == SUB_arvore)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_ARVORES, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_ARVORES, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_fonte)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FONTE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_FONTE, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_pedra)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_PEDRA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_PEDRA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_lago)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LAGO, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_LAGO, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -916,15 +916,15 @@ public class Objeto
 
                 if (subTipo == SUB_escola)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_hospital)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_policia)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -938,15 +938,15 @@ public class Objeto
 
                 if (subTipo == SUB_escola)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_hospital)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
                 if (subTipo == SUB_policia)
 
-                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                    objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -958,7 +958,7 @@ public class Objeto
 
             {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FARM, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FARM, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -968,7 +968,7 @@ public class Objeto
 
             {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_SILO, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_SILO, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -978,7 +978,7 @@ public class Objeto
 
             {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_BARN, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_BARN, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -2140,37 +2140,37 @@ public class Objeto
 
             if (subTipoFinal == SUB_ruaDefault) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipoFinal == SUB_ruaI) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUARETA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUARETA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipoFinal == SUB_ruaL) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAL, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAL, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipoFinal == SUB_ruaT) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAT, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAT, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipoFinal == SUB_ruaX) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAX, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAX, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipoFinal == SUB_ruaU) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAU, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAU, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
@@ -3084,19 +3084,19 @@ public class Objeto
 
             // CeilToInt rounds up, so 9.1 seconds left shows as 10. Once the counter is past
             // CONT_MAX the value can be 0 or negative, and it stays frozen there until the reset.
-            valor = (int)Mathf.CeilToInt(CONT_MAX - contRaio);
+            valor = Mathf.CeilToInt(CONT_MAX - contRaio);
 
         }
 
         if (tipo == TIPO_FARM) {
 
-            valor = (int)Mathf.CeilToInt(CONT_MAX - contComida);
+            valor = Mathf.CeilToInt(CONT_MAX - contComida);
 
         }
 
         if (tipo == TIPO_FABRICA) {
 
-            valor = (int)Mathf.CeilToInt(CONT_MAX - contTijolo);
+            valor = Mathf.CeilToInt(CONT_MAX - contTijolo);
 
         }
 
@@ -3271,23 +3271,23 @@ public class Objeto
 
             if (subTipo == SUB_casa1)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa2)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA2, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA2, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa3)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA3, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA3, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa4)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA4, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA4, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa5)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA5, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASA5, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3299,23 +3299,23 @@ public class Objeto
 
             if (subTipo == SUB_casa1)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa2)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA2, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA2, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa3)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA3, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA3, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa4)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA4, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA4, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa5)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA5, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASINHA5, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3327,23 +3327,23 @@ public class Objeto
 
             if (subTipo == SUB_casa1)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa2)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA2, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA2, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa3)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA3, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA3, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa4)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA4, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA4, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_casa5)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA5, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_CASONA5, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3355,15 +3355,15 @@ public class Objeto
 
             if (subTipo == SUB_pequeno)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_normal)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_MEDIA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_MEDIA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_grande)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LOJA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3375,15 +3375,15 @@ public class Objeto
 
             if (subTipo == SUB_pequeno)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_normal)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_MEDIA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_MEDIA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_grande)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FABRICA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3395,15 +3395,15 @@ public class Objeto
 
             if (subTipo == SUB_pequeno)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_normal)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_MEDIA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_MEDIA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_grande)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_USINA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3415,19 +3415,19 @@ public class Objeto
 
             if (subTipo == SUB_arvore)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_ARVORES, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_ARVORES, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_fonte)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FONTE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_FONTE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_pedra)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_PEDRA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_PEDRA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_lago)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LAGO, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_LAGO, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3439,15 +3439,15 @@ public class Objeto
 
             if (subTipo == SUB_escola)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_hospital)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_policia)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_PEQUENA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_PEQUENA, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3459,15 +3459,15 @@ public class Objeto
 
             if (subTipo == SUB_escola)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_ESCOLA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_hospital)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_HOSPITAL_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
             if (subTipo == SUB_policia)
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_GRANDE, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_POLICIA_GRANDE, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3477,7 +3477,7 @@ public class Objeto
 
         if (tipo == TIPO_FARM) {
 
-            objeto3D = (GameObject)GameObject.Instantiate(OBJ_FARM, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+            objeto3D = (GameObject)GameObject.Instantiate(OBJ_FARM, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3487,7 +3487,7 @@ public class Objeto
 
         if (tipo == TIPO_SILO) {
 
-            objeto3D = (GameObject)GameObject.Instantiate(OBJ_SILO, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+            objeto3D = (GameObject)GameObject.Instantiate(OBJ_SILO, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3497,7 +3497,7 @@ public class Objeto
 
         if (tipo == TIPO_BARN) {
 
-            objeto3D = (GameObject)GameObject.Instantiate(OBJ_BARN, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+            objeto3D = (GameObject)GameObject.Instantiate(OBJ_BARN, new Vector3(_x, 0, _y), Quaternion.identity);
 
         }
 
@@ -3509,37 +3509,37 @@ public class Objeto
 
             if (subTipo == SUB_ruaDefault) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUA1, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUA1, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipo == SUB_ruaI) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUARETA, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUARETA, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipo == SUB_ruaL) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAL, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAL, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipo == SUB_ruaT) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAT, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAT, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipo == SUB_ruaX) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAX, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAX, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 
             if (subTipo == SUB_ruaU) {
 
-                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAU, new Vector3((float)_x, 0, (float)_y), Quaternion.identity);
+                objeto3D = (GameObject)GameObject.Instantiate(OBJ_RUAU, new Vector3(_x, 0, _y), Quaternion.identity);
 
             }
 

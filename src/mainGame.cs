@@ -101,7 +101,7 @@ public class mainGame : MonoBehaviour
             for (int y = 0; y < MAP_SIZE; y++)
             {
                 Floor_pool[x, y] = Instantiate(Floor_clone,
-                new Vector3((float)x, 0, (float)y),
+                new Vector3(x, 0, y),
                 Quaternion.identity) as Transform;
                 Floor_pool[x, y].parent = transform;
             }
@@ -248,7 +248,7 @@ public class mainGame : MonoBehaviour
                                 franqueado = true;
 
                             if (franqueado == true)
-                                posicoesDisponiveis.Add(new Vector3((float)x, (float)y, 0f));
+                                posicoesDisponiveis.Add(new Vector3(x, y, 0f));
                         }
 
                     }
@@ -335,8 +335,8 @@ public class mainGame : MonoBehaviour
         }
         // With no houses, max is 0 and 0/0 gives NaN. The int cast of that NaN is not guaranteed
         // to be any particular value, and the clamp below is what limits the result.
-        parcial = ((float)_felicidade / (float)max);
-        _felicidade = (int)(Mathf.CeilToInt(parcial * 100));
+        parcial = ((float)_felicidade / max);
+        _felicidade = Mathf.CeilToInt(parcial * 100);
         _felicidade = (_felicidade > 100) ? 100 : (_felicidade < 0) ? 0 : _felicidade;
     }
 
