@@ -325,8 +325,7 @@ public class HabitanteScript : MonoBehaviour {
 
             // Snap to the exact cell to drop any overshoot from the last step.
             this.transform.position = new Vector3(atualX, 0, atualY);
-            Vector3 aux = new Vector3(0, rotacaoEsperada, 0);
-            this.transform.rotation = Quaternion.Euler(aux);
+            this.transform.rotation = Quaternion.Euler(new Vector3(0, rotacaoEsperada, 0));
         }
 	}
 

@@ -369,8 +369,7 @@ public class mainGame : MonoBehaviour
                 return i;
         }
         Moneda_pool.Add(Instantiate(Moneda_clone) as Transform);
-        int n = Moneda_pool.Count - 1;
-        return n;
+        return Moneda_pool.Count - 1;
     }
 
     private int criarRaio()
@@ -381,8 +380,7 @@ public class mainGame : MonoBehaviour
                 return i;
         }
         Raio_pool.Add(Instantiate(Raio_clone) as Transform);
-        int n = Raio_pool.Count - 1;
-        return n;
+        return Raio_pool.Count - 1;
     }
 
     private int criarComida()
@@ -393,8 +391,7 @@ public class mainGame : MonoBehaviour
                 return i;
         }
         Comida_pool.Add(Instantiate(Comida_clone) as Transform);
-        int n = Comida_pool.Count - 1;
-        return n;
+        return Comida_pool.Count - 1;
     }
 
     private int criarTijolo()
@@ -405,8 +402,7 @@ public class mainGame : MonoBehaviour
                 return i;
         }
         Tijolo_pool.Add(Instantiate(Tijolo_clone) as Transform);
-        int n = Tijolo_pool.Count - 1;
-        return n;
+        return Tijolo_pool.Count - 1;
     }
 
     /** SAVE & LOAD GAME **/

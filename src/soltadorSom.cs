@@ -33,36 +33,30 @@ public class soltadorSom : MonoBehaviour
         // Starts muted, so no sound plays until something sets MUTE to false.
         MUTE = true;
 
-        emissorOk = new AudioSource();
         GameObject g = new GameObject("emissorOk");
         g.transform.parent = this.transform;
-        // Each sound has its own child source, so different sounds can overlap in one frame. The
-        // source assigned with new above is replaced here.
+        // Each sound has its own child source, so different sounds can overlap in one frame.
         emissorOk = g.AddComponent("AudioSource") as AudioSource;
         emissorOk.loop = false;
         emissorOk.playOnAwake = false;
-        emissorCancel = new AudioSource();
         g = new GameObject("emissorCancel");
         g.transform.parent = this.transform;
         emissorCancel = g.AddComponent("AudioSource") as AudioSource;
         emissorCancel.loop = false;
         emissorCancel.playOnAwake = false;
 
-        emissorBuild = new AudioSource();
         g = new GameObject("emissorBuild");
         g.transform.parent = this.transform;
         emissorBuild = g.AddComponent("AudioSource") as AudioSource;
         emissorBuild.loop = false;
         emissorBuild.playOnAwake = false;
 
-        emissorData = new AudioSource();
         g = new GameObject("emissorData");
         g.transform.parent = this.transform;
         emissorData = g.AddComponent("AudioSource") as AudioSource;
         emissorData.loop = false;
         emissorData.playOnAwake = false;
 
-        emissorCatch = new AudioSource();
         g = new GameObject("emissorCatch");
         g.transform.parent = this.transform;
         emissorCatch = g.AddComponent("AudioSource") as AudioSource;
