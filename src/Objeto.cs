@@ -402,9 +402,9 @@ public class Objeto
 
         tipo = TIPO_NULL;
 
-        subTipo = 0;
+        subTipo = SUB_null;
 
-        cor = 0;
+        cor = COR_1;
 
         indiceRua = new List<int>();
 
@@ -1039,7 +1039,7 @@ public class Objeto
 
         // The value cycles 0→1→2→3→0 through the four ROT_ steps. Roads are excluded because
         // atualizar_ruas sets their rotation from the neighbours.
-        rotacao = rotacao + 1 > 3 ? 0 : rotacao + 1;
+        rotacao = rotacao + 1 > ROT_270 ? ROT_0 : rotacao + 1;
 
     }
 
@@ -1297,9 +1297,9 @@ public class Objeto
 
         tipo = TIPO_NULL;
 
-        subTipo = 0;
+        subTipo = SUB_null;
 
-        cor = 0;
+        cor = COR_1;
 
         // Type and stock are cleared before indexarRuas, so the emptied tile is not relabelled as
         // connected.
